@@ -13,7 +13,7 @@ public class Host
 	{
 		Player.levels = Scenes.names;
 		Player.build = Scenes.Build;
-		Player.Load (0);
+		Load (0);
 	}
 
 	public void Run (string line)
@@ -27,7 +27,7 @@ public class Host
 			if (index < 0 || index >= Player.levels.Length)
 				Console.WriteLine ("no scene " + w [1]);
 			else
-				Player.Load (index);
+				Load (index);
 			break;
 		case "tap":
 			GameObject tapped = Reach (w [1]);
@@ -59,6 +59,15 @@ public class Host
 			Console.WriteLine ("unknown command " + w [0]);
 			break;
 		}
+	}
+
+	/// <summary>
+	/// Loads the scene and runs its first frame, where its Start runs before any input can come.
+	/// </summary>
+	static void Load (int index)
+	{
+		Player.Load (index);
+		Player.Frame ();
 	}
 
 	/// <summary>
@@ -113,22 +122,27 @@ public class Host
 			return;
 		}
 		List<string> on = new List<string> ();
-		if (g.components.OfType<AudioSource> ().Any (a => a.isPlaying))
+		if (On (g.GetComponent<AudioSource> (), a => a.isPlaying))
 			on.Add ("sound");
-		if (g.components.OfType<ParticleSystem> ().Any (p => p.isPlaying))
+		if (On (g.GetComponent<ParticleSystem> (), p => p.isPlaying))
 			on.Add ("particles");
-		if (g.components.OfType<tk2dButton> ().Any (b => b.enabled))
+		if (On (g.GetComponent<tk2dButton> (), b => b.enabled))
 			on.Add ("button");
-		if (g.components.OfType<BoxCollider> ().Any (c => c.enabled))
+		if (On (g.GetComponent<BoxCollider> (), c => c.enabled))
 			on.Add ("collider");
-		if (g.components.OfType<Drag> ().Any ())
+		if (g.GetComponent<Drag> () != null)
 			on.Add ("Drag");
-		if (g.components.OfType<SpriteRenderer> ().Any (r => r.enabled))
+		if (On (g.GetComponent<SpriteRenderer> (), r => r.enabled))
 			on.Add ("renderer");
 		tk2dSprite sprite = g.GetComponent<tk2dSprite> ();
 		Console.WriteLine (name + (g.activeInHierarchy ? " active" : " inactive") + " position " + g.transform.position + " scale " + g.transform.localScale
 			+ (sprite == null ? "" : string.Format (" sprite {0} alpha {1:F2}", sprite.CurrentSprite.name ?? "none", sprite.alpha))
 			+ " on: " + (on.Count == 0 ? "nothing" : string.Join (" ", on)));
+	}
+
+	static bool On<T> (T component, Func<T, bool> on) where T : class
+	{
+		return component != null && on (component);
 	}
 
 	static float Number (string text)

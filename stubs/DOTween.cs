@@ -91,7 +91,7 @@ namespace DG.Tweening
 		/// <summary>
 		/// Steps every tween once a frame; a completed tween, or one whose target is destroyed, goes.
 		/// </summary>
-		public static void Update (float deltaTime)
+		internal static void Update (float deltaTime)
 		{
 			foreach (Tween tween in tweens.ToList ())
 				if (tween.target.destroyed || tween.Step (deltaTime))
