@@ -23,7 +23,9 @@ public class Host
 			return;
 		switch (w [0]) {
 		case "scene":
-			int index = int.TryParse (w [1], out index) ? index : Array.IndexOf (Player.levels, w [1]);
+			int index;
+			if (!int.TryParse (w [1], out index))
+				index = Array.IndexOf (Player.levels, w [1]);
 			if (index < 0 || index >= Player.levels.Length)
 				Console.WriteLine ("no scene " + w [1]);
 			else
@@ -31,10 +33,11 @@ public class Host
 			break;
 		case "tap":
 			GameObject tapped = Reach (w [1]);
-			if (tapped != null && tapped.GetComponent<tk2dButton> () == null)
-				Console.WriteLine (w [1] + " has no button");
+			tk2dButton button = tapped == null ? null : tapped.GetComponent<tk2dButton> ();
+			if (button != null)
+				button.Press ();
 			else if (tapped != null)
-				tapped.GetComponent<tk2dButton> ().Press ();
+				Console.WriteLine (w [1] + " has no button");
 			break;
 		case "drag":
 			Drag (w [1], new Vector3 (Number (w [2]), Number (w [3])), w.Length > 4 ? Number (w [4]) : 0f);
@@ -44,7 +47,12 @@ public class Host
 			holder.SendMessage (w [1], w.Length > 2 ? new Sprite { name = w [2] } : null);
 			break;
 		case "key":
-			Input.keys.Add (KeyCode.Escape);
+			KeyCode key;
+			if (!Enum.TryParse (w [1], true, out key)) {
+				Console.WriteLine ("no key " + w [1]);
+				break;
+			}
+			Input.keys.Add (key);
 			Player.Frame ();
 			Input.keys.Clear ();
 			break;
