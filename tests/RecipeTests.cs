@@ -13,6 +13,7 @@ public class RecipeTests : GameTest
 	public void MixingPoursEachIngredientOnceThenWhipsUntilDone (string scene, string third, string mixer, string done, string moulding)
 	{
 		Run ("scene " + scene, "tap water", "tap water", "wait 2.5");
+		Assert.Equal (-0.82f, At ("bowl").position.y, 2);
 		Assert.False (Get<tk2dButton> ("water").enabled);
 		Assert.Equal (1f, Scale ("wl"), 3);
 		Assert.Equal (0f, Scale ("suger"));
