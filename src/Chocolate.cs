@@ -20,9 +20,9 @@ public class chocolate : MonoBehaviour
     void Update()
     {
 
-        // GetKey is true on every frame the key is held, so the load can be requested more than
+        // GetKeyDown is true only on the frame the key goes down, so a held key requests the load
         // once.
-        if (Input.GetKey(KeyCode.Escape)) // to move back scene by pressing Esc Key
+        if (Input.GetKeyDown(KeyCode.Escape)) // to move back scene by pressing Esc Key
         {
             Application.LoadLevel(1);
         }  

@@ -88,7 +88,7 @@ public class chocolatedecoration : MonoBehaviour {
         }
 
 
-        if (Input.GetKey(KeyCode.Escape)) // to move back scene by pressing Esc Key
+        if (Input.GetKeyDown(KeyCode.Escape)) // to move back scene by pressing Esc Key
         {
             Application.LoadLevel(Application.loadedLevel - 1);
         }

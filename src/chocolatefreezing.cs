@@ -22,7 +22,7 @@ public class chocolatefreezing : MonoBehaviour {
 
 
 	
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 	    { 
 			
 			// Escape loads the scene one index back in build order.

@@ -16,7 +16,7 @@ public class chocolatemoulding : MonoBehaviour {
 	void Update () {
 
 	
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 	    { 
 			
 			Application.LoadLevel(Application.loadedLevel-1);	

@@ -90,7 +90,7 @@ void btn()
 			DOTween.Play("2");
 		}
 
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 	    { 
 			
 			Application.LoadLevel(Application.loadedLevel-1);	

@@ -24,7 +24,7 @@ public class eatchocolate : MonoBehaviour {
 	void Update ()
 	{
 		
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 	    { 
 			
 			Application.LoadLevel(Application.loadedLevel-1);	

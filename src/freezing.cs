@@ -20,7 +20,7 @@ public class freezing : MonoBehaviour {
 
 
 	
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 	    { 
 			
 			// Escape loads the scene one index back in build order.

@@ -17,7 +17,7 @@ public class jelly : MonoBehaviour
 	void Update()
 	{
 		
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(1);
 		}

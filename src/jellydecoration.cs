@@ -101,7 +101,7 @@ public class jellydecoration : MonoBehaviour {
 		{
 			DOTween.Play("2");
 		}
-		if (Input.GetKey(KeyCode.Escape)) {Application.LoadLevel(Application.loadedLevel-1);}
+		if (Input.GetKeyDown(KeyCode.Escape)) {Application.LoadLevel(Application.loadedLevel-1);}
 	}
 
 

@@ -14,7 +14,7 @@ public class jellyfreezing : MonoBehaviour {
 	void Update () {
 		// Back goes by build index, so the previous step's scene must sit directly before this one
 		// in the build settings.
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 						Application.LoadLevel(Application.loadedLevel - 1);
 			

@@ -7,7 +7,7 @@ public class jellymoulding : MonoBehaviour {
 	void Start () {
 	}
 	void Update () {
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 						Application.LoadLevel(Application.loadedLevel - 1);
 			

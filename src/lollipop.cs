@@ -13,7 +13,7 @@ public class lollipop : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			// Unlike the later steps, this loads build index 1 instead of going back one index.
 			Application.LoadLevel(1);

@@ -9,7 +9,7 @@ public class moulding : MonoBehaviour {
 	void Update () {
 		// Back goes by build index, so this scene's previous step must be at the index just before
 		// it.
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 						Application.LoadLevel(Application.loadedLevel - 1);
 			

@@ -99,9 +99,14 @@ public class MenuTests : GameTest
 	[InlineData ("jellyfreezing", 13)]
 	[InlineData ("jellydecoration", 14)]
 	[InlineData ("eatjelly", 15)]
-	public void EscapeGoesBack (string scene, int back)
+	public void EscapeGoesBackOnceEvenWhileHeld (string scene, int back)
 	{
 		Run ("scene " + scene);
 		Assert.StartsWith ("scene " + back + " ", Run ("key escape"));
+		Run ("scene " + scene);
+		Input.keys.Add (KeyCode.Escape);
+		string held = Run ("wait 0.2");
+		Input.keys.Clear ();
+		Assert.Matches ("^scene " + back + " \\w+\n$", held);
 	}
 }
