@@ -57,14 +57,15 @@ public class Drag : MonoBehaviour {
 			transform.position = curPosition;
 			Debug.Log ("in drage");
 			// The bowl animation reaching sprite "mix4" marks whipping as done: the mixer stops,
-			// sounds and confetti play, and the mixer flies up and then off screen. This check
-			// runs every drag frame, so these calls repeat while the drag continues on that
-			// sprite.
+			// sounds and confetti play, and the mixer flies up and then off screen. Its Drag is
+			// removed, so these calls run once and the drag ends here.
 			if (GameObject.Find ("mixl").GetComponent <tk2dSprite> ().CurrentSprite.name == "mix4") {
+				Destroy (GameObject.Find ("mixer").GetComponent <Drag> ());
 				GameObject.Find ("mixer").GetComponent <Animator> ().enabled = false;
 				GameObject.Find ("mixl").GetComponent <Animator> ().enabled = false;
 				GameObject.Find ("mixl").GetComponent<tk2dSpriteAnimator> ().Pause ();
 				GameObject.Find ("bls").GetComponent<AudioSource> ().Pause ();
+				GameObject.Find ("bul").GetComponent<ParticleSystem> ().Stop ();
 				GameObject.Find ("co").GetComponent<ParticleSystem> ().Play ();
 				GameObject.Find ("mg").GetComponent<AudioSource> ().PlayDelayed (0.3f);
 				GameObject.Find ("mixer").transform.DOMove (new Vector3 (0.2516535f, 2.846295f), 0.5f);
@@ -120,10 +121,13 @@ public class Drag : MonoBehaviour {
 								GameObject.Find ("ps").GetComponent <AudioSource> ().Play ();
 								// The candy's alpha tween is used as a timer: after 0.5 s delay
 								// and 8 s, comp ends the step. The second 10 s fade runs alongside
-								// it. Letting go pauses both tweens via DOPause in OnMouseUp, so
-								// the fill only advances while the tube stays over the candy.
-								GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 8f).SetDelay (0.5f).OnComplete (comp);
-								GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 10f).Play ();
+								// it. Letting go pauses both tweens via DOPause in OnMouseUp, and
+								// the next pass plays them on, so the fill only advances while the
+								// tube stays over the candy.
+								if (GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOPlay () == 0) {
+									GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 8f).SetDelay (0.5f).OnComplete (comp);
+									GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 10f).Play ();
+								}
 							}
 						} else
 							transform.position = pos;
@@ -191,10 +195,12 @@ public class Drag : MonoBehaviour {
 			transform.position = curPosition;
 			Debug.Log ("in drage");
 			if (GameObject.Find ("mixl").GetComponent <tk2dSprite> ().CurrentSprite.name == "mix5") {
+				Destroy (GameObject.Find ("mixer1").GetComponent <Drag> ());
 				GameObject.Find ("mixer1").GetComponent <Animator> ().enabled = false;
 				GameObject.Find ("mixl").GetComponent <Animator> ().enabled = false;
 				GameObject.Find ("mixl").GetComponent<tk2dSpriteAnimator> ().Pause ();
 				GameObject.Find ("bls").GetComponent<AudioSource> ().Pause ();
+				GameObject.Find ("bul").GetComponent<ParticleSystem> ().Stop ();
 				GameObject.Find ("co").GetComponent<ParticleSystem> ().Play ();
 				GameObject.Find ("mg").GetComponent<AudioSource> ().PlayDelayed (0.3f);
 				GameObject.Find ("mixer1").transform.DOMove (new Vector3 (0.2516535f, 2.846295f), 0.5f);
@@ -239,8 +245,10 @@ public class Drag : MonoBehaviour {
 								GameObject.Find ("pi").GetComponent <ParticleSystem> ().Play ();
 								GameObject.Find ("ps").GetComponent <AudioSource> ().Play ();
 								// Finishing calls cm, which plays tween id "2" rather than "1".
-								GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 8f).SetDelay (0.5f).OnComplete (cm);
-								GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 10f).Play ();
+								if (GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOPlay () == 0) {
+									GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 8f).SetDelay (0.5f).OnComplete (cm);
+									GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 10f).Play ();
+								}
 							}
 						} else
 							curPosition = transform.position;
@@ -280,10 +288,12 @@ public class Drag : MonoBehaviour {
 			transform.position = curPosition;
 			Debug.Log ("in drage");
 			if (GameObject.Find ("mixl").GetComponent <tk2dSprite> ().CurrentSprite.name == "mix5") {
+				Destroy (GameObject.Find ("mixer2").GetComponent <Drag> ());
 				GameObject.Find ("mixer2").GetComponent <Animator> ().enabled = false;
 				GameObject.Find ("mixl").GetComponent <Animator> ().enabled = false;
 				GameObject.Find ("mixl").GetComponent<tk2dSpriteAnimator> ().Pause ();
 				GameObject.Find ("bls").GetComponent<AudioSource> ().Pause ();
+				GameObject.Find ("bul").GetComponent<ParticleSystem> ().Stop ();
 				GameObject.Find ("co").GetComponent<ParticleSystem> ().Play ();
 				GameObject.Find ("mg").GetComponent<AudioSource> ().PlayDelayed (0.3f);
 				GameObject.Find ("mixer2").transform.DOMove (new Vector3 (0.2516535f, 2.846295f), 0.5f);
@@ -325,8 +335,10 @@ public class Drag : MonoBehaviour {
 							if (!GameObject.Find ("pi").GetComponent <ParticleSystem> ().isPlaying) {
 								GameObject.Find ("pi").GetComponent <ParticleSystem> ().Play ();
 								GameObject.Find ("ps").GetComponent <AudioSource> ().Play ();
-								GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 8f).SetDelay (0.5f).OnComplete (cm1);
-								GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 10f).Play ();
+								if (GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOPlay () == 0) {
+									GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 8f).SetDelay (0.5f).OnComplete (cm1);
+									GameObject.Find ("candy").GetComponent <tk2dSprite> ().DOFade (1, 10f).Play ();
+								}
 							}
 						} else
 							transform.position = pos;
@@ -368,7 +380,7 @@ public class Drag : MonoBehaviour {
 
 	/// <summary>
 	/// Letting go stops each step's ongoing effects so they run only while the player keeps
-	/// dragging; finished steps have their Drag removed and never reach this.
+	/// dragging; finished steps stop them and have their Drag removed, and never reach this.
 	/// </summary>
 	void OnMouseUp() {
 		if (gameObject.transform.name == "mixer") {
@@ -424,8 +436,10 @@ public class Drag : MonoBehaviour {
 	void comp()
 	{
 		GameObject.Find ("pi").GetComponent <ParticleSystem> ().Stop ();
+		GameObject.Find ("ps").GetComponent <AudioSource> ().Pause ();
 		GameObject.Find ("co").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("mg").GetComponent<AudioSource> ().PlayDelayed (0.3f);
+		Destroy (GameObject.Find ("pipe").GetComponent <Drag> ());
 		GameObject.Find ("pipe").transform.DOMoveY (10f, 1.5f);
 		DOTween.Play ("1");
 	}
@@ -436,8 +450,10 @@ public class Drag : MonoBehaviour {
 	void cm()
 	{
 		GameObject.Find ("pi").GetComponent <ParticleSystem> ().Stop ();
+		GameObject.Find ("ps").GetComponent <AudioSource> ().Pause ();
 		GameObject.Find ("co").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("mg").GetComponent<AudioSource> ().PlayDelayed (0.3f);
+		Destroy (GameObject.Find ("pipe1").GetComponent <Drag> ());
 		GameObject.Find ("pipe1").transform.DOMoveY (10f, 1.5f);
 		DOTween.Play ("2");
 	}
@@ -447,8 +463,10 @@ public class Drag : MonoBehaviour {
 	void cm1()
 	{
 		GameObject.Find ("pi").GetComponent <ParticleSystem> ().Stop ();
+		GameObject.Find ("ps").GetComponent <AudioSource> ().Pause ();
 		GameObject.Find ("co").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("mg").GetComponent<AudioSource> ().PlayDelayed (0.3f);
+		Destroy (GameObject.Find ("pipe2").GetComponent <Drag> ());
 		GameObject.Find ("pipe2").transform.DOMoveY (10f, 1.5f);
 		DOTween.Play ("2");
 	}

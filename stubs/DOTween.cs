@@ -154,5 +154,10 @@ namespace DG.Tweening
 		{
 			return DOTween.Each (t => t.target == target, false);
 		}
+
+		public static int DOPlay (this Component target)
+		{
+			return DOTween.Each (t => t.target == target, true);
+		}
 	}
 }

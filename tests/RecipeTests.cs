@@ -19,8 +19,11 @@ public class RecipeTests : GameTest
 		Assert.Equal (0f, Scale ("suger"));
 		Run ("wait 3.5", "tap suger", "wait 6", "tap " + third, "wait 6");
 		Assert.Equal (1f, Scale ("syl"), 3);
-		Run ("drag " + mixer + " 0 1.4 4", "wait 2.5");
+		Run ("drag " + mixer + " 0 1.4 4", "wait 1");
 		Assert.Equal (done, Sprite ("mixl"));
+		Assert.Equal (0.25f, At (mixer).position.x, 2);
+		Assert.Equal (2.85f, At (mixer).position.y, 2);
+		Run ("wait 1.5");
 		Assert.Equal (10f, At (mixer).position.x, 3);
 		Assert.Equal (1f, Scale ("next"), 3);
 		Assert.Equal ("", Run ("tap next", "wait 0.9"));
@@ -80,7 +83,7 @@ public class RecipeTests : GameTest
 	[Fact]
 	public void LollipopMouldingFillsTheCandyThenTakesTheStick ()
 	{
-		Run ("scene moulding", "drag pipe -0.3 0.7 9", "wait 1.6");
+		Run ("scene moulding", "drag pipe -0.3 0.7 4", "drag pipe -0.3 0.7 5", "wait 1.6");
 		Assert.InRange (Get<tk2dSprite> ("candy").alpha, 0.95f, 1f);
 		Assert.False (Get<ParticleSystem> ("pi").isPlaying);
 		Assert.Equal (10f, At ("pipe").position.y, 3);
@@ -100,7 +103,7 @@ public class RecipeTests : GameTest
 		Get<SpriteRenderer> ("f1").enabled = false;
 		Run ("send " + hint);
 		Assert.True (Get<SpriteRenderer> ("f1").enabled);
-		Run ("drag " + pipe + " -0.3 0.3 9", "wait 1.6");
+		Run ("drag " + pipe + " -0.3 0.3 12", "wait 1.6");
 		Assert.False (Get<SpriteRenderer> ("f1").enabled);
 		Assert.Equal (10f, At (pipe).position.y, 3);
 		Assert.Equal (1f, Scale ("next"), 3);
