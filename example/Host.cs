@@ -55,6 +55,7 @@ public class Host
 			Input.keys.Add (key);
 			Player.Frame ();
 			Input.keys.Clear ();
+			Input.lastFrame.Clear ();
 			break;
 		case "wait":
 			for (int frames = (int)Math.Round (Number (w [1]) / Time.deltaTime); frames > 0; frames--)

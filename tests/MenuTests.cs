@@ -84,25 +84,26 @@ public class MenuTests : GameTest
 	}
 
 	[Theory]
-	[InlineData ("lollipop", 1)]
-	[InlineData ("moulding", 2)]
-	[InlineData ("freezing", 3)]
-	[InlineData ("decoration", 4)]
-	[InlineData ("eatcandy", 5)]
-	[InlineData ("chocolate", 1)]
-	[InlineData ("chocolatemoulding", 7)]
-	[InlineData ("chocolatefreezing", 8)]
-	[InlineData ("chocolatedecoration", 9)]
-	[InlineData ("eatchocolate", 10)]
-	[InlineData ("jelly", 1)]
-	[InlineData ("jellymoulding", 12)]
-	[InlineData ("jellyfreezing", 13)]
-	[InlineData ("jellydecoration", 14)]
-	[InlineData ("eatjelly", 15)]
-	public void EscapeGoesBackOnceEvenWhileHeld (string scene, int back)
+	[InlineData ("lollipop", 1, null)]
+	[InlineData ("moulding", 2, 1)]
+	[InlineData ("freezing", 3, 2)]
+	[InlineData ("decoration", 4, 3)]
+	[InlineData ("eatcandy", 5, 4)]
+	[InlineData ("chocolate", 1, null)]
+	[InlineData ("chocolatemoulding", 7, 1)]
+	[InlineData ("chocolatefreezing", 8, 7)]
+	[InlineData ("chocolatedecoration", 9, 8)]
+	[InlineData ("eatchocolate", 10, 9)]
+	[InlineData ("jelly", 1, null)]
+	[InlineData ("jellymoulding", 12, 1)]
+	[InlineData ("jellyfreezing", 13, 12)]
+	[InlineData ("jellydecoration", 14, 13)]
+	[InlineData ("eatjelly", 15, 14)]
+	public void EscapeGoesBackOnceEvenWhileHeld (string scene, int back, int? pressedAgain)
 	{
 		Run ("scene " + scene);
-		Assert.StartsWith ("scene " + back + " ", Run ("key escape"));
+		string twice = Run ("key escape", "key escape");
+		Assert.Matches ("^scene " + back + " \\w+\n" + (pressedAgain == null ? "" : "scene " + pressedAgain + " \\w+\n") + "$", twice);
 		Run ("scene " + scene);
 		Input.keys.Add (KeyCode.Escape);
 		string held = Run ("wait 0.2");
