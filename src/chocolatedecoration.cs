@@ -117,7 +117,7 @@ public class chocolatedecoration : MonoBehaviour {
        
 
     }
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
 
         
@@ -134,8 +134,8 @@ public class chocolatedecoration : MonoBehaviour {
             // value; at 60 fps with duration 2, t rises about 0.0083 per frame, roughly 120
             // frames.
             t += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
             yield return null;
         }
 

@@ -134,7 +134,7 @@ void btn()
 	/// With a duration of zero, t0 becomes infinity and the loop ends after one frame at
 	/// endPosition.
 	/// </summary>
-	IEnumerator AutoScroll(ScrollRect srollRect,float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect,float startPosition, float endPosition, float duration)
 	{
 		
 		yield return new WaitForSeconds (0.5f);
@@ -145,8 +145,8 @@ void btn()
 			// At 60 fps with a duration of 2, each step is about 1/120. Mathf.Lerp clamps t, so
 			// overshooting 1 still lands exactly on endPosition.
 			t0 = t0 + Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition =  Mathf.Lerp (startPosition, endPosition, t0);
-			srollRect.verticalNormalizedPosition =  Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.horizontalNormalizedPosition =  Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.verticalNormalizedPosition =  Mathf.Lerp (startPosition, endPosition, t0);
 			yield return null;
 		}
 

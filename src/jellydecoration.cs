@@ -128,7 +128,7 @@ public class jellydecoration : MonoBehaviour {
 	/// t goes from 0 to 1 over duration seconds. With 1, 0 and 2, both positions are 0.5 after one
 	/// second, and Lerp clamps any overshoot on the last frame.
 	/// </summary>
-	IEnumerator AutoScroll( ScrollRect srollRect, float startPosition, float endPosition, float duration )
+	IEnumerator AutoScroll( ScrollRect scrollRect, float startPosition, float endPosition, float duration )
 	{
 		yield return new WaitForSeconds(0.5f);
 		print ("L");
@@ -136,8 +136,8 @@ public class jellydecoration : MonoBehaviour {
 		while (t < 1.0f)
 		{
 			t += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
 			yield return null;
 		}
 	}
