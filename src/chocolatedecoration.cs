@@ -6,10 +6,9 @@ using UnityEngine.UI;
 
 public class chocolatedecoration : MonoBehaviour {
     /// <summary>
-    /// Picks per topping: i eye, j lollipop, k sprinkles, l sauce; only whether each reaches 1
-    /// matters.
+    /// Picks per topping; only whether each reaches 1 matters.
     /// </summary>
-    private int i, j, k, l;
+    private int eyePicks, lollipopPicks, sprinklePicks, saucePicks;
 
     // Use this for initialization
     void Start()
@@ -23,7 +22,7 @@ public class chocolatedecoration : MonoBehaviour {
     }
    public void eye_cg(Sprite ey)
     {
-        i++;
+        eyePicks++;
 
         // A zero-duration DOScale sets the scale to 1 at once, showing the topping before it jumps
         // into place.
@@ -38,7 +37,7 @@ public class chocolatedecoration : MonoBehaviour {
     }
     public void loli_cg(Sprite lo)
     {
-        j++;
+        lollipopPicks++;
         GameObject.Find("candy").transform.DOScale(new Vector3(1f, 1f, 1f), 0f).OnComplete(comp);
 
         GameObject.Find("stick").transform.DOScale(new Vector3(1f, 1f, 1f), 0f);
@@ -50,7 +49,7 @@ public class chocolatedecoration : MonoBehaviour {
     }
     public void sprinkle_cg(Sprite sp)
     {
-		k++;
+		sprinklePicks++;
 		 GameObject.Find("spr").transform.DOScale(new Vector3(1f, 1f, 1f), 0f).OnComplete(comp);
         GameObject.Find("spr").GetComponent<tk2dSprite>().SetSprite(sp.name);
         GameObject.Find("spr").transform.DOJump(new Vector3(-0.13f, 0.56f, 0f), 1f, 2, 1f, false);
@@ -59,7 +58,7 @@ public class chocolatedecoration : MonoBehaviour {
     }
    public void souce_cg(Sprite soc)
     {
-        l++;
+        saucePicks++;
          GameObject.Find("sau").transform.DOScale(new Vector3(1f, 1f, 1f), 0f).OnComplete(comp);
         GameObject.Find("sau").GetComponent<tk2dSprite>().SetSprite(soc.name);
         GameObject.Find("sau").transform.DOJump(new Vector3(-0.13f, 1.01f, 0f), 1f, 2, 1f, false);
@@ -82,7 +81,7 @@ public class chocolatedecoration : MonoBehaviour {
 		
         // Once all four toppings are picked this stays true, so Play("2") is called on every frame
         // from then on.
-        if (i >= 1 && j >= 1 && k >= 1 && l >= 1)
+        if (eyePicks >= 1 && lollipopPicks >= 1 && sprinklePicks >= 1 && saucePicks >= 1)
         {
             DOTween.Play("2");
         }

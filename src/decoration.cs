@@ -9,10 +9,10 @@ public class decoration : MonoBehaviour {
 	/// These count the picks made in each category: eye, lollipop, sprinkle and sauce. Only whether
 	/// each count has reached one matters.
 	/// </summary>
-	int i;
-	int j;
-	int k;
-	int l;
+	int eyePicks;
+	int lollipopPicks;
+	int sprinklePicks;
+	int saucePicks;
 	// Use this for initialization
 	void Start () {
 		// Clears choices left in GameManager from an earlier round. Each one is set again when the
@@ -26,7 +26,7 @@ public class decoration : MonoBehaviour {
 
 	 public void eye_cg(Sprite ey)
 	{
-		i += 1;
+		eyePicks += 1;
 		// Snaps the layer to full size at once, so the jump is visible.
 		GameObject.Find ("eye").transform.DOScale (new Vector3 (1f, 1f, 1f), 0f);
 		GameObject.Find ("eye").GetComponent<tk2dSprite> ().SetSprite (ey.name);
@@ -39,7 +39,7 @@ public class decoration : MonoBehaviour {
 
 	  public void loli_cg(Sprite lo)
 	{
-		j += 1;
+		lollipopPicks += 1;
 		// Only the candy jump's completion calls btn, so tweens 3 to 5 wait for the first candy
 		// pick.
 		GameObject.Find ("candy").transform.DOScale (new Vector3 (1f, 1f, 1f), 0f).OnComplete(comp);
@@ -55,7 +55,7 @@ public class decoration : MonoBehaviour {
 
  public void sprinkle_cg(Sprite sp)
 	{
-		k += 1;
+		sprinklePicks += 1;
 		GameObject.Find ("spr").transform.DOScale (new Vector3 (1f, 1f, 1f), 0f).OnComplete(comp);
 		GameObject.Find ("spr").GetComponent<tk2dSprite>().SetSprite(sp.name);
 		GameObject.Find ("spr").transform.DOJump (new Vector3 (-0.13f, 0.56f, 0f), 1, 2, 1f, false);
@@ -65,7 +65,7 @@ public class decoration : MonoBehaviour {
 
  public void souce_cg(Sprite soc)
 	{
-		l+= 1;
+		saucePicks+= 1;
 		GameObject.Find ("sau").transform.DOScale (new Vector3 (1f, 1f, 1f), 0f).OnComplete(comp);
 		GameObject.Find ("sau").GetComponent<tk2dSprite> ().SetSprite (soc.name);
 		GameObject.Find ("sau").transform.DOJump (new Vector3 (-0.13f, 1.01f, 0f), 1, 2, 1f, false);
@@ -85,7 +85,7 @@ void btn()
 	void Update () {
 
 		// Checked every frame. Once each category has a pick, tween 2 is played.
-		if (i>=1 && j>=1 && k>=1 && l>=1)
+		if (eyePicks>=1 && lollipopPicks>=1 && sprinklePicks>=1 && saucePicks>=1)
 		{
 			DOTween.Play("2");
 		}

@@ -10,7 +10,7 @@ public class jellydecoration : MonoBehaviour {
 	/// <summary>
 	/// These count picks per category, and Update needs each to be at least 1.
 	/// </summary>
-	int i,j,k,l;
+	int eyePicks,lollipopPicks,sprinklePicks,saucePicks;
 	// Use this for initialization
 	void Start () {
 		// Clearing the picks here means a category with no pick stays null.
@@ -21,7 +21,7 @@ public class jellydecoration : MonoBehaviour {
 	}
 	
 	public void eye_cg(Sprite ey)
-	{	i++;
+	{	eyePicks++;
 		// A zero-duration scale snaps the piece to full size before it jumps.
 		GameObject.Find("eye")
 			.transform.DOScale(new Vector3(1f, 1f, 1f), 0f);
@@ -39,7 +39,7 @@ public class jellydecoration : MonoBehaviour {
 	
 	public void loli_cg(Sprite lo)
 	{
-		j++;
+		lollipopPicks++;
 		GameObject.Find("candy")
 			.transform.DOScale(new Vector3(1f, 1f, 1f), 0f).OnComplete(comp);
 		;
@@ -60,7 +60,7 @@ public class jellydecoration : MonoBehaviour {
 	
 	public void sprinkle_cg(Sprite sp)
 	{
-		k++;
+		sprinklePicks++;
 		GameObject.Find("spr")
 			.transform.DOScale(new Vector3(1f, 1f, 1f), 0f).OnComplete(comp);
 		GameObject.Find("spr")
@@ -76,7 +76,7 @@ public class jellydecoration : MonoBehaviour {
 	
 	public void souce_cg(Sprite soc)
 	{
-		l++;
+		saucePicks++;
 		GameObject.Find("sau")
 			.transform.DOScale(new Vector3(1f, 1f, 1f), 0f).OnComplete(comp);
 		GameObject.Find("sau")
@@ -97,7 +97,7 @@ public class jellydecoration : MonoBehaviour {
 	void Update () {
 		// Tween "2" plays once all four categories have a pick, and is called again every frame
 		// after that.
-		if (i >= 1 && j >= 1 && k >= 1 && l >= 1)
+		if (eyePicks >= 1 && lollipopPicks >= 1 && sprinklePicks >= 1 && saucePicks >= 1)
 		{
 			DOTween.Play("2");
 		}
