@@ -32,7 +32,7 @@ public void pause(){
 		PressSound ();
 		// Right mirrors the layout. Only home and fb move along X, with the sign flipped, while
 		// the rest drop along Y to the same heights.
-		if (Right == true) {
+		if (Right) {
 			GameObject.Find ("rate").transform.DOLocalMoveY (-2.31f, 0.5f);
 			GameObject.Find ("back").transform.DOLocalMoveY (-1.53f, 0.5f);
 			GameObject.Find ("home").transform.DOLocalMoveX (-0.86f, 0.5f);

@@ -96,7 +96,7 @@ public class jelly : MonoBehaviour
 		GameObject.Find("sy").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("bul").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("f").transform.GetComponent<AudioSource>().PlayDelayed(0.2f);
-		GameObject.Find("syl").transform.DOScale(new Vector3(1f,1f,1f),1.3f).SetDelay(0.5f).OnComplete(comp);;
+		GameObject.Find("syl").transform.DOScale(new Vector3(1f,1f,1f),1.3f).SetDelay(0.5f).OnComplete(comp);
 		
 		yield return new WaitForSeconds (3f);
 		GameObject.Find ("powder").GetComponent<Animator> ().enabled = false;

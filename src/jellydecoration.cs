@@ -42,10 +42,8 @@ public class jellydecoration : MonoBehaviour {
 		lollipopPicks++;
 		GameObject.Find("candy")
 			.transform.DOScale(new Vector3(1f, 1f, 1f), 0f).OnComplete(comp);
-		;
 		GameObject.Find("stick")
 			.transform.DOScale(new Vector3(1f, 1f, 1f), 0f);
-		;
 		GameObject.Find("candy")
 			.GetComponent<tk2dSprite>().SetSprite (lo.name);
 		GameObject.Find("candy")

@@ -39,7 +39,7 @@ public class lollipop : MonoBehaviour {
 								GameObject.Find ("wat").transform.GetComponent<AudioSource> ().PlayDelayed (0.2f);
 								GameObject.Find ("wp").GetComponent<ParticleSystem> ().Play ();
 								GameObject.Find ("www").GetComponent<ParticleSystem> ().Play ();
-								GameObject.Find ("wl").transform.DOScale (new Vector3 (1f, 1f, 1f), 1.3f).SetDelay (0.5f).OnComplete(()=>comp());
+								GameObject.Find ("wl").transform.DOScale (new Vector3 (1f, 1f, 1f), 1.3f).SetDelay (0.5f).OnComplete(comp);
 								yield return new WaitForSeconds (3f);
 								GameObject.Find ("water").GetComponent<Animator>().enabled = false;
 								yield return new WaitForSeconds (1f);
@@ -60,7 +60,7 @@ public class lollipop : MonoBehaviour {
 								GameObject.Find ("sug").GetComponent<ParticleSystem> ().Play ();
 								GameObject.Find ("ss").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("dr").transform.GetComponent<AudioSource>().PlayDelayed(0.2f);
-		GameObject.Find ("sl").transform.DOScale (new Vector3 (1f, 1f, 1f), 1.3f).SetDelay (0.5f).OnComplete(()=>comp());
+		GameObject.Find ("sl").transform.DOScale (new Vector3 (1f, 1f, 1f), 1.3f).SetDelay (0.5f).OnComplete(comp);
 								yield return new WaitForSeconds (3f);
 								GameObject.Find ("suger").GetComponent<Animator>().enabled = false;
 								yield return new WaitForSeconds (1f);
@@ -84,7 +84,7 @@ public class lollipop : MonoBehaviour {
 								GameObject.Find ("sy").GetComponent<ParticleSystem> ().Play ();
 								GameObject.Find ("bul").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("wat").transform.GetComponent<AudioSource>().PlayDelayed(0.2f);
-		GameObject.Find ("syl").transform.DOScale (new Vector3 (1f, 1f, 1f), 1.3f).SetDelay (0.5f).OnComplete(()=>comp());
+		GameObject.Find ("syl").transform.DOScale (new Vector3 (1f, 1f, 1f), 1.3f).SetDelay (0.5f).OnComplete(comp);
 		yield return new WaitForSeconds (3f);
 		GameObject.Find ("syrup").GetComponent<Animator>().enabled = false;
 		yield return new WaitForSeconds (1f);
